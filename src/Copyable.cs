@@ -1,0 +1,121 @@
+using System;
+using System.Reflection;
+using System.Collections;
+namespace UDDI_Explorer
+{
+	[Serializable]
+	public class Copyable:ICopyable,ICloneable
+	{
+		public Copyable(){}
+		public Object Clone()
+		{
+			// Requires a public parameterless constructor on the runtime type, and that type must
+			// implement ICopyable or the next line throws on a null reference.
+			Object ptrTo=Activator.CreateInstance(this.GetType());
+			(ptrTo as ICopyable).CopyFrom(this);
+			return ptrTo;
+		}
+		public void CopyFrom(Object ptrFrom)
+		{
+			Copyable.Copy(ptrFrom,this);
+		}
+		private static bool HasNonParameterContructor(Type tfType)
+		{
+			bool Ret=false;
+			ConstructorInfo[] Cs=tfType.GetConstructors();
+			foreach(ConstructorInfo iCs in Cs)
+			{
+				ParameterInfo[] Ptrs= iCs.GetParameters();
+				if(Ptrs.Length==0)
+				{
+					Ret=true;
+					break;
+				}
+			}
+			return Ret;
+		}
+		
+		public static void Copy(Object ptrFrom,Object ptrTo)
+		{
+			Type tfFrom=ptrFrom.GetType();
+			Type tfTo=ptrTo.GetType();
+			// Both objects must implement ICopyable or ICloneable; the two types themselves need
+			// not match.
+			if(tfTo.GetInterface("ICloneable")!=typeof(ICloneable)&&
+				tfTo.GetInterface("ICopyable")!=typeof(ICopyable)||
+				tfFrom.GetInterface("ICopyable")!=typeof(ICopyable)&&
+				tfFrom.GetInterface("ICloneable")!=typeof(ICloneable)
+				)
+				throw new Exception("CopyFrom not allows different types");
+			// Gathers fields from the source type and every base type, so private base fields are
+			// copied too; a field declared at several levels is visited once per level.
+			ArrayList Ptrs=new ArrayList();
+			Type tf=tfFrom;
+			do
+			{
+				FieldInfo[] Pifs=tf.GetFields(BindingFlags.NonPublic | BindingFlags.Instance|BindingFlags.Public|BindingFlags.GetField);
+				Ptrs.AddRange(Pifs);
+				tf=tf.BaseType;
+			}while(tf!=null);
+
+			for(int i=0;i<Ptrs.Count;i++)
+			{
+				FieldInfo tmpInfo=Ptrs[i] as FieldInfo;
+				Type tmpType=tfTo;
+				FieldInfo ptrFfrom=null;
+				// Walks the target's hierarchy by field name only; a source field with no
+				// same-named target field leaves this null and fails below.
+				do
+				{
+					ptrFfrom=tmpType.GetField(tmpInfo.Name, BindingFlags.NonPublic | BindingFlags.Instance|BindingFlags.Public|BindingFlags.GetField);
+					tmpType=tmpType.BaseType;
+				}while((ptrFfrom==null)&&(tmpType!=null));
+				Type p=ptrFfrom.FieldType;
+				Object Data=tmpInfo.GetValue(ptrFrom);
+				Object Data1=ptrFfrom.GetValue(ptrTo);
+				if(Data!=null&&HasNonParameterContructor(p))
+				{
+					if(p.GetInterface("ICopyable")==typeof(ICopyable)||p.IsSubclassOf(typeof(Copyable)))
+					{
+						MethodInfo m =p.GetMethod("CopyFrom");
+						Object[] ObjPtr=new Object[1];
+						ObjPtr[0]=Data;
+						// A null target field is filled with a new instance so CopyFrom has an
+						// object to copy into, giving a deep copy.
+						if(Data1==null)
+						{
+							Data1=Activator.CreateInstance(p);
+							ptrFfrom.SetValue(ptrTo,Data1);
+						}
+						m.Invoke(Data1,ObjPtr);
+					}
+					//如果是可clone的话使用clone方法
+					else if(p.GetInterface("ICloneable")==typeof(ICloneable))
+					{
+						MethodInfo m =p.GetMethod("Clone");
+						Object[] ObjPtr=new Object[0];
+						if(Data1==null)
+						{
+							Data1=Activator.CreateInstance(p);
+							ptrFfrom.SetValue(ptrTo,Data1);
+						}
+						// The instance created above is replaced by the clone of the source value.
+						Data1=m.Invoke(Data,ObjPtr);
+						ptrFfrom.SetValue(ptrTo,Data1);
+					
+					}
+					else
+					{
+						ptrFfrom.SetValue(ptrTo,tmpInfo.GetValue(ptrFrom));
+					}
+				}
+				else
+				{
+					// Null values and types without a parameterless constructor are assigned by
+					// reference, not copied.
+					ptrFfrom.SetValue(ptrTo,tmpInfo.GetValue(ptrFrom));
+				}
+			}
+		}
+	}
+}
