@@ -1,0 +1,8 @@
+using System;
+namespace UDDI_Explorer
+{
+	public interface ICopyable
+	{
+		void CopyFrom(Object ptrFrom);
+	}
+}
