@@ -64,12 +64,14 @@ namespace UDDI_Explorer
 				Type tmpType=tfTo;
 				FieldInfo ptrFfrom=null;
 				// Walks the target's hierarchy by field name only; a source field with no
-				// same-named target field leaves this null and fails below.
+				// same-named target field is passed over.
 				do
 				{
 					ptrFfrom=tmpType.GetField(tmpInfo.Name, BindingFlags.NonPublic | BindingFlags.Instance|BindingFlags.Public|BindingFlags.GetField);
 					tmpType=tmpType.BaseType;
 				}while((ptrFfrom==null)&&(tmpType!=null));
+				if(ptrFfrom==null)
+					continue;
 				Type p=ptrFfrom.FieldType;
 				Object Data=tmpInfo.GetValue(ptrFrom);
 				Object Data1=ptrFfrom.GetValue(ptrTo);

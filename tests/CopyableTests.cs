@@ -83,4 +83,14 @@ public class CopyableTests
 		Assert.Equal("kept",((Wide)w.Clone()).Shown());
 	}
 
+	[Fact]
+	public void FieldTargetLacksIsPassedOver()
+	{
+		Wide w=new Wide();
+		w.Name="n";
+		w.Extra="e";
+		Narrow n=new Narrow();
+		Copyable.Copy(w,n);
+		Assert.Equal("n",n.Name);
+	}
 }
