@@ -61,9 +61,11 @@ namespace UDDI_Explorer
 			for(int i=0;i<Ptrs.Count;i++)
 			{
 				FieldInfo tmpInfo=Ptrs[i] as FieldInfo;
-				Type tmpType=tfTo;
+				// Starts at the field's own declaring type when the target has it, so a private
+				// field hidden by a same-named one lower down goes to its own level.
+				Type tmpType=tmpInfo.DeclaringType.IsAssignableFrom(tfTo)?tmpInfo.DeclaringType:tfTo;
 				FieldInfo ptrFfrom=null;
-				// Walks the target's hierarchy by field name only; a source field with no
+				// Walks up the target's hierarchy by field name; a source field with no
 				// same-named target field is passed over.
 				do
 				{
