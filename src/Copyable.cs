@@ -49,75 +49,75 @@ namespace UDDI_Explorer
 				throw new Exception("CopyFrom not allows different types");
 			// Gathers fields from the source type and every base type, so private base fields are
 			// copied too; a field declared at several levels is visited once per level.
-			ArrayList Ptrs=new ArrayList();
+			ArrayList Fields=new ArrayList();
 			Type tf=tfFrom;
 			do
 			{
 				FieldInfo[] Pifs=tf.GetFields(BindingFlags.NonPublic | BindingFlags.Instance|BindingFlags.Public|BindingFlags.GetField);
-				Ptrs.AddRange(Pifs);
+				Fields.AddRange(Pifs);
 				tf=tf.BaseType;
 			}while(tf!=null);
 
-			for(int i=0;i<Ptrs.Count;i++)
+			for(int i=0;i<Fields.Count;i++)
 			{
-				FieldInfo tmpInfo=Ptrs[i] as FieldInfo;
+				FieldInfo FieldFrom=Fields[i] as FieldInfo;
 				// Starts at the field's own declaring type when the target has it, so a private
 				// field hidden by a same-named one lower down goes to its own level.
-				Type tmpType=tmpInfo.DeclaringType.IsAssignableFrom(tfTo)?tmpInfo.DeclaringType:tfTo;
-				FieldInfo ptrFfrom=null;
+				Type tmpType=FieldFrom.DeclaringType.IsAssignableFrom(tfTo)?FieldFrom.DeclaringType:tfTo;
+				FieldInfo FieldTo=null;
 				// Walks up the target's hierarchy by field name; a source field with no
 				// same-named target field is passed over.
 				do
 				{
-					ptrFfrom=tmpType.GetField(tmpInfo.Name, BindingFlags.NonPublic | BindingFlags.Instance|BindingFlags.Public|BindingFlags.GetField);
+					FieldTo=tmpType.GetField(FieldFrom.Name, BindingFlags.NonPublic | BindingFlags.Instance|BindingFlags.Public|BindingFlags.GetField);
 					tmpType=tmpType.BaseType;
-				}while((ptrFfrom==null)&&(tmpType!=null));
-				if(ptrFfrom==null)
+				}while((FieldTo==null)&&(tmpType!=null));
+				if(FieldTo==null)
 					continue;
-				Type p=ptrFfrom.FieldType;
-				Object Data=tmpInfo.GetValue(ptrFrom);
-				Object Data1=ptrFfrom.GetValue(ptrTo);
-				if(Data!=null&&HasNonParameterContructor(p))
+				Type p=FieldTo.FieldType;
+				Object DataFrom=FieldFrom.GetValue(ptrFrom);
+				Object DataTo=FieldTo.GetValue(ptrTo);
+				if(DataFrom!=null&&HasNonParameterContructor(p))
 				{
 					if(p.GetInterface("ICopyable")==typeof(ICopyable)||p.IsSubclassOf(typeof(Copyable)))
 					{
 						MethodInfo m =p.GetMethod("CopyFrom");
 						Object[] ObjPtr=new Object[1];
-						ObjPtr[0]=Data;
+						ObjPtr[0]=DataFrom;
 						// A null target field is filled with a new instance so CopyFrom has an
 						// object to copy into, giving a deep copy.
-						if(Data1==null)
+						if(DataTo==null)
 						{
-							Data1=Activator.CreateInstance(p);
-							ptrFfrom.SetValue(ptrTo,Data1);
+							DataTo=Activator.CreateInstance(p);
+							FieldTo.SetValue(ptrTo,DataTo);
 						}
-						m.Invoke(Data1,ObjPtr);
+						m.Invoke(DataTo,ObjPtr);
 					}
 					//如果是可clone的话使用clone方法
 					else if(p.GetInterface("ICloneable")==typeof(ICloneable))
 					{
 						MethodInfo m =p.GetMethod("Clone");
 						Object[] ObjPtr=new Object[0];
-						if(Data1==null)
+						if(DataTo==null)
 						{
-							Data1=Activator.CreateInstance(p);
-							ptrFfrom.SetValue(ptrTo,Data1);
+							DataTo=Activator.CreateInstance(p);
+							FieldTo.SetValue(ptrTo,DataTo);
 						}
 						// The instance created above is replaced by the clone of the source value.
-						Data1=m.Invoke(Data,ObjPtr);
-						ptrFfrom.SetValue(ptrTo,Data1);
+						DataTo=m.Invoke(DataFrom,ObjPtr);
+						FieldTo.SetValue(ptrTo,DataTo);
 					
 					}
 					else
 					{
-						ptrFfrom.SetValue(ptrTo,tmpInfo.GetValue(ptrFrom));
+						FieldTo.SetValue(ptrTo,FieldFrom.GetValue(ptrFrom));
 					}
 				}
 				else
 				{
 					// Null values and types without a parameterless constructor are assigned by
 					// reference, not copied.
-					ptrFfrom.SetValue(ptrTo,tmpInfo.GetValue(ptrFrom));
+					FieldTo.SetValue(ptrTo,FieldFrom.GetValue(ptrFrom));
 				}
 			}
 		}
