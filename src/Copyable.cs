@@ -19,7 +19,7 @@ namespace UDDI_Explorer
 		{
 			Copyable.Copy(ptrFrom,this);
 		}
-		private static bool HasNonParameterContructor(Type tfType)
+		private static bool HasNonParameterConstructor(Type tfType)
 		{
 			bool Ret=false;
 			ConstructorInfo[] Cs=tfType.GetConstructors();
@@ -77,7 +77,7 @@ namespace UDDI_Explorer
 				Type p=FieldTo.FieldType;
 				Object DataFrom=FieldFrom.GetValue(ptrFrom);
 				Object DataTo=FieldTo.GetValue(ptrTo);
-				if(DataFrom!=null&&HasNonParameterContructor(p))
+				if(DataFrom!=null&&HasNonParameterConstructor(p))
 				{
 					if(p.GetInterface("ICopyable")==typeof(ICopyable)||p.IsSubclassOf(typeof(Copyable)))
 					{
