@@ -22,11 +22,9 @@ namespace UDDI_Explorer
 		private static bool HasNonParameterConstructor(Type tfType)
 		{
 			bool Ret=false;
-			ConstructorInfo[] Cs=tfType.GetConstructors();
-			foreach(ConstructorInfo iCs in Cs)
+			foreach(ConstructorInfo iCs in tfType.GetConstructors())
 			{
-				ParameterInfo[] Ptrs= iCs.GetParameters();
-				if(Ptrs.Length==0)
+				if(iCs.GetParameters().Length==0)
 				{
 					Ret=true;
 					break;
@@ -82,8 +80,6 @@ namespace UDDI_Explorer
 					if(p.GetInterface("ICopyable")==typeof(ICopyable)||p.IsSubclassOf(typeof(Copyable)))
 					{
 						MethodInfo m =p.GetMethod("CopyFrom");
-						Object[] ObjPtr=new Object[1];
-						ObjPtr[0]=DataFrom;
 						// A null target field is filled with a new instance so CopyFrom has an
 						// object to copy into, giving a deep copy.
 						if(DataTo==null)
@@ -91,20 +87,19 @@ namespace UDDI_Explorer
 							DataTo=Activator.CreateInstance(p);
 							FieldTo.SetValue(ptrTo,DataTo);
 						}
-						m.Invoke(DataTo,ObjPtr);
+						m.Invoke(DataTo,new Object[]{DataFrom});
 					}
 					//如果是可clone的话使用clone方法
 					else if(p.GetInterface("ICloneable")==typeof(ICloneable))
 					{
 						MethodInfo m =p.GetMethod("Clone");
-						Object[] ObjPtr=new Object[0];
 						if(DataTo==null)
 						{
 							DataTo=Activator.CreateInstance(p);
 							FieldTo.SetValue(ptrTo,DataTo);
 						}
 						// The instance created above is replaced by the clone of the source value.
-						DataTo=m.Invoke(DataFrom,ObjPtr);
+						DataTo=m.Invoke(DataFrom,null);
 						FieldTo.SetValue(ptrTo,DataTo);
 					
 					}
